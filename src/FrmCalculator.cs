@@ -50,7 +50,8 @@ namespace Calculator
 		/// </summary>
 		private bool m_bInputSet;
 		/// <summary>
-		/// Allows only one decimal separator per entry. Only BtnCE_Click resets it.
+		/// Allows only one decimal separator per entry. BtnCE_Click and a digit that starts a new
+		/// entry reset it.
 		/// </summary>
 		private bool m_bCommaSet;
 		/// <summary>
@@ -1133,10 +1134,10 @@ namespace Calculator
 							else
 								if (m_iOperation == ClassOptions.CALCULATOR_OPERATION_DIV)
 								{
-									// The division is skipped and an error logged when the shown
-									// operand is the zero marker or the left operand is zero. In
-									// that case m_dDisplay keeps its value.
-									if (IsDisplayZero() || m_bError || m_dPreValue == 0)
+									// The division is skipped and an error logged when the divisor
+									// is zero. It is parsed first, so a typed 0 counts too.
+									DigitSystemToNumber();
+									if (IsDisplayZero() || m_bError || m_dDisplay == 0)
 									{
 										MdtInput.Text = m_sMDivisionByZero;
 										AddToBillSheet(":0"); AddToBillSheet(m_sMDivisionByZero);
@@ -1223,10 +1224,10 @@ namespace Calculator
 
 		private void BtnMS_Click(object sender, EventArgs e)
 		{
-			// There is no FunctionEnd here, so m_bInputSet stays false and a following digit is
-			// appended to the shown number.
+			// The next digit starts a new number, as after the other functions.
 			FunctionBegin();
 			m_dMemory = m_dDisplay;
+			m_bInputSet = true;
 		}
 
 		//-----------------------------------------------------------------------------------------
@@ -1235,6 +1236,7 @@ namespace Calculator
 		{
 			FunctionBegin();
 			m_dMemory = m_dMemory + m_dDisplay;
+			m_bInputSet = true;
 		}
 
 		//-----------------------------------------------------------------------------------------
@@ -1294,7 +1296,7 @@ namespace Calculator
 
 			// A digit starts a fresh entry after a result (m_bInputSet), on the zero marker or
 			// after an error message. In every other case it is appended.
-			if (m_bInputSet || IsDisplayZero() || m_bError) MdtInput.Text = "";
+			if (m_bInputSet || IsDisplayZero() || m_bError) { MdtInput.Text = ""; m_bCommaSet = false; }
 			// Input stops growing at 31 characters. Extra digits are silently dropped, but the
 			// flags are still reset.
 			if (MdtInput.Text.Length < 31) MdtInput.Text = MdtInput.Text + cDigit;
@@ -1489,8 +1491,20 @@ namespace Calculator
 		private int CustToDec(string sValue)
 		{
 			int iValue = 0;
+			uint uValue = 0;
 			// Any exception from the conversion gives 0, which callers treat as an empty value.
-			try { iValue = Convert.ToInt32(sValue, m_tOptions.m_iCustBase); }
+			// Convert takes only radix 2, 8, 10 and 16, so the digits are read one by one into 32
+			// bits, as Convert reads them: a digit the radix lacks or an overflow throws.
+			try
+			{
+				foreach (char cDigit in sValue)
+				{
+					int iDigit = Convert.ToInt32(cDigit.ToString(), 16);
+					if (iDigit >= m_tOptions.m_iCustBase) throw new FormatException();
+					uValue = checked(uValue * (uint)m_tOptions.m_iCustBase + (uint)iDigit);
+				}
+				iValue = (int)uValue;
+			}
 			catch (Exception) { iValue = 0; }
 			return iValue;
 		}
@@ -1502,7 +1516,15 @@ namespace Calculator
 			string sValue = "";
 			// Padded to 16 digits. With base 8, for example, 8 gives fourteen zeros followed by
 			// 10.
-			try { sValue = Convert.ToString(iValue, m_tOptions.m_iCustBase).PadLeft(16, '0'); }
+			// Negative values appear as 32-bit two's complement, as Convert writes them for radix 2,
+			// 8 and 16.
+			uint uValue = (uint)iValue;
+			try
+			{
+				do { sValue = "0123456789abcdef"[(int)(uValue % (uint)m_tOptions.m_iCustBase)] + sValue; uValue /= (uint)m_tOptions.m_iCustBase; }
+				while (uValue > 0);
+				sValue = sValue.PadLeft(16, '0');
+			}
 			catch (Exception) { sValue = ClassOptions.CALCULATOR_ZERO; }
 			return sValue;
 		}
