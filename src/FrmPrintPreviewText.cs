@@ -317,6 +317,8 @@ namespace Calculator
 
             tMarginsBounds = e.MarginBounds;
             tSize = e.PageSettings.PrintableArea;
+            // Mono reports an empty printable area; the whole paper, in the same portrait layout, is used then.
+            if (tSize.IsEmpty) tSize = new RectangleF(0, 0, e.PageSettings.PaperSize.Width, e.PageSettings.PaperSize.Height);
 
             // If printing via file ignore selected printer margins
             iWidth = (int)Math.Floor(PrdPrintDokument.OriginAtMargins ? tMarginsBounds.Width : (e.PageSettings.Landscape ? tSize.Height : tSize.Width));
