@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 
 namespace Calculator
 {
@@ -47,6 +48,7 @@ namespace Calculator
             m_tHeadlineFont = tHeadlineFont;
             m_tContentFont = tContentFont;
             m_tGraphics = tGraphics;
+            m_tGraphics.SmoothingMode = SmoothingMode.AntiAlias;
             m_iWidth = iWidth;
             m_iHeight = iHeight;
             m_iDPIValue = ClassOptions.CALCULATOR_DEF_DPI;
@@ -61,8 +63,8 @@ namespace Calculator
         }
 
         /// <summary>
-        /// The screen's DPI. The text is measured on the screen for wrapping, so the fonts are sized
-        /// by it to measure the same in page units.
+        /// The screen's DPI. The text is measured on the screen for wrapping, so the content font is
+        /// sized by it to measure the same in page units.
         /// </summary>
         public void SetDPIValue(int iDPIValue)
         {
@@ -70,11 +72,12 @@ namespace Calculator
         }
 
         /// <summary>
-        /// The content font scaled to the page, as the lines are drawn and wrapped with it.
+        /// The content font scaled to the page, in points at m_iDPIValue: the size the lines are
+        /// drawn in, for wrapping them.
         /// </summary>
         public Font GetContentFont()
         {
-            return ScaleFont(m_tContentFont, 0.7f, m_tContentFont.Style);
+            return new Font(m_tContentFont.FontFamily, GetRowHeight() * 0.7f * 72f / m_iDPIValue, m_tContentFont.Style);
         }
 
         public void SetParameters(List<KeyValuePair<string, Color>> saLines, string sTitle, bool bAddPageNumbers, bool bDrawBorder)
@@ -106,16 +109,13 @@ namespace Calculator
         {
             float fRow = GetRowHeight();
             float fLeft = m_iWidth / 20f;
+            RectangleF tPlace = new RectangleF(fLeft, fRow, m_iWidth - 2 * fLeft, fRow);
 
-            using (Font tFont = ScaleFont(m_tHeadlineFont, 0.8f, FontStyle.Bold))
+            DrawText(m_sTitle, m_tHeadlineFont.FontFamily, FontStyle.Bold, 0.8f * fRow, Brushes.Black, tPlace, StringAlignment.Near);
+            if (m_bAddPageNumbers)
             {
-                m_tGraphics.DrawString(m_sTitle, tFont, Brushes.Black, fLeft, fRow);
-                if (m_bAddPageNumbers)
-                {
-                    string sPages = m_iCurrentPage.ToString() + "/" + GetPageCount().ToString();
-                    float fPagesWidth = m_tGraphics.MeasureString(sPages, tFont).Width;
-                    m_tGraphics.DrawString(sPages, tFont, Brushes.Black, m_iWidth - fLeft - fPagesWidth, fRow);
-                }
+                string sPages = m_iCurrentPage.ToString() + "/" + GetPageCount().ToString();
+                DrawText(sPages, m_tHeadlineFont.FontFamily, FontStyle.Bold, 0.8f * fRow, Brushes.Black, tPlace, StringAlignment.Far);
             }
             m_tGraphics.DrawLine(Pens.Black, fLeft, 2.5f * fRow, m_iWidth - fLeft, 2.5f * fRow);
 
@@ -134,30 +134,35 @@ namespace Calculator
             float fRow = GetRowHeight();
             float fLeft = m_iWidth / 20f;
 
-            using (Font tFont = GetContentFont())
+            for (int i = iStartRow; i < m_saLines.Count && i < iStartRow + CPPRV_LINECOUNT; i++)
             {
-                for (int i = iStartRow; i < m_saLines.Count && i < iStartRow + CPPRV_LINECOUNT; i++)
+                Color tColor = m_saLines[i].Value == Color.Transparent ? Color.Black : m_saLines[i].Value;
+                using (SolidBrush tBrush = new SolidBrush(tColor))
                 {
-                    Color tColor = m_saLines[i].Value == Color.Transparent ? Color.Black : m_saLines[i].Value;
-                    using (SolidBrush tBrush = new SolidBrush(tColor))
-                    {
-                        m_tGraphics.DrawString(m_saLines[i].Key, tFont, tBrush, fLeft, (3 + i - iStartRow) * fRow);
-                    }
+                    RectangleF tPlace = new RectangleF(fLeft, (3 + i - iStartRow) * fRow, m_iWidth - fLeft, fRow);
+                    DrawText(m_saLines[i].Key, m_tContentFont.FontFamily, m_tContentFont.Style, 0.7f * fRow, tBrush, tPlace, StringAlignment.Near);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Text is drawn as a path, in page units. Mono's print Graphics places plain strings at
+        /// 100/72 of their position, and paths at the right one.
+        /// </summary>
+        private void DrawText(string sText, FontFamily tFamily, FontStyle tStyle, float fSize, Brush tBrush, RectangleF tPlace, StringAlignment tAlignment)
+        {
+            using (GraphicsPath tPath = new GraphicsPath())
+            using (StringFormat tFormat = new StringFormat(StringFormatFlags.NoWrap))
+            {
+                tFormat.Alignment = tAlignment;
+                tPath.AddString(sText, tFamily, (int)tStyle, fSize, tPlace, tFormat);
+                m_tGraphics.FillPath(tBrush, tPath);
             }
         }
 
         private float GetRowHeight()
         {
             return (float)m_iHeight / (CPPRV_LINECOUNT + CPPRV_EXTRAROWS);
-        }
-
-        /// <summary>
-        /// A font of tFont's family whose height is fShare of a row, in points at m_iDPIValue.
-        /// </summary>
-        private Font ScaleFont(Font tFont, float fShare, FontStyle tStyle)
-        {
-            return new Font(tFont.FontFamily, GetRowHeight() * fShare * 72f / m_iDPIValue, tStyle);
         }
     }
 }

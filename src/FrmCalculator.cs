@@ -2534,10 +2534,11 @@ namespace Calculator
 			this.EdtBillSheet.TabIndex = 3;
 			this.EdtBillSheet.TextAlign = HorizontalAlignment.Right;
 			this.EdtBillSheet.Visible = false;
+			// Mono's TextBox has a menu of its own, which would hide the popup.
+			this.EdtBillSheet.ContextMenu = null;
 			// 
 			// PopBillsheet
 			// 
-			this.PopBillsheet.Items.AddRange(new ToolStripItem[] { this.PopCut, this.PopCopy, this.PopPaste, this.PopSelectAll, this.PopDelete, this.PopLine01, this.PopPrint, this.PopLine02, this.PopBillsheetEditor });
 			this.PopBillsheet.Name = "PopBillsheet";
 			this.PopBillsheet.Size = new Size(163, 170);
 			// 
@@ -2600,6 +2601,9 @@ namespace Calculator
 			this.PopBillsheetEditor.Size = new Size(162, 22);
 			this.PopBillsheetEditor.Text = "Billsheet editor";
 			this.PopBillsheetEditor.Click += new EventHandler(this.MenBillSheetEditor_Click);
+			// Added after the items are set up: Mono registers an item's shortcut (Ctrl+P) only when the
+			// item joins the strip with it.
+			this.PopBillsheet.Items.AddRange(new ToolStripItem[] { this.PopCut, this.PopCopy, this.PopPaste, this.PopSelectAll, this.PopDelete, this.PopLine01, this.PopPrint, this.PopLine02, this.PopBillsheetEditor });
 			// 
 			// PnlMain
 			// 
@@ -2701,6 +2705,7 @@ namespace Calculator
 			this.MdtInput.Size = new Size(422, 21);
 			this.MdtInput.TabIndex = 0;
 			this.MdtInput.KeyPress += new KeyPressEventHandler(this.MdtInput_KeyPress);
+			this.MdtInput.ContextMenu = null;
 			// 
 			// PopInput
 			// 

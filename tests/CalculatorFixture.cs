@@ -106,10 +106,18 @@ namespace Calculator.Tests
         /// </summary>
         protected void Dialog<T>(string sHandler, Action<T> tAct) where T : Form
         {
+            Dialog(() => Click(sHandler), tAct);
+        }
+
+        /// <summary>
+        /// Runs tOpen, which opens a modal T, and tAct on that dialog as Dialog above.
+        /// </summary>
+        protected void Dialog<T>(Action tOpen, Action<T> tAct) where T : Form
+        {
             bool bShown = false;
             m_tDialogError = null;
             WhenShown<T>(f => true, f => { bShown = true; tAct(f); });
-            Click(sHandler);
+            tOpen();
             if (m_tDialogError != null) ExceptionDispatchInfo.Capture(m_tDialogError).Throw();
             Assert.That(bShown, Is.True, typeof(T).Name + " was not shown");
         }

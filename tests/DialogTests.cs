@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -147,13 +148,15 @@ namespace Calculator.Tests
         }
 
         [Test]
-        public void PrintPreviewPagesThroughLongBillSheet()
+        public void PrintShortcutOpensPreviewThatPagesThroughLongBillSheet()
         {
             Start();
             // Four lines a sum: 15 sums fill more than one page.
             for (int i = 0; i < 15; i++) Type("1+1\r");
+            TextBox tSheet = Field<TextBox>(Calculator, "EdtBillSheet");
+            Message tKey = Message.Create(tSheet.Handle, 0x100, (IntPtr)Keys.P, IntPtr.Zero);
             List<string> saPages = new List<string>();
-            Dialog<FrmPrintPreviewText>("PopPrint_Click", tPreview =>
+            Dialog<FrmPrintPreviewText>(() => Invoke(tSheet, "ProcessCmdKey", tKey, Keys.Control | Keys.P), tPreview =>
             {
                 Label tPages = Field<Label>(tPreview, "LblPages");
                 saPages.Add(tPages.Text);
