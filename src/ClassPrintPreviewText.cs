@@ -28,6 +28,11 @@ namespace Calculator
         /// </summary>
         private static int CPPRV_EXTRAROWS = 5;
 
+        /// <summary>
+        /// The content text's height as a share of a row. The lines are wrapped and drawn at it.
+        /// </summary>
+        private static float CPPRV_CONTENTSHARE = 0.7f;
+
         private Font m_tHeadlineFont;
         private Font m_tContentFont;
         private Graphics m_tGraphics;
@@ -77,7 +82,7 @@ namespace Calculator
         /// </summary>
         public Font GetContentFont()
         {
-            return new Font(m_tContentFont.FontFamily, GetRowHeight() * 0.7f * 72f / m_iDPIValue, m_tContentFont.Style);
+            return new Font(m_tContentFont.FontFamily, GetRowHeight() * CPPRV_CONTENTSHARE * 72f / m_iDPIValue, m_tContentFont.Style);
         }
 
         public void SetParameters(List<KeyValuePair<string, Color>> saLines, string sTitle, bool bAddPageNumbers, bool bDrawBorder)
@@ -140,7 +145,7 @@ namespace Calculator
                 using (SolidBrush tBrush = new SolidBrush(tColor))
                 {
                     RectangleF tPlace = new RectangleF(fLeft, (3 + i - iStartRow) * fRow, m_iWidth - fLeft, fRow);
-                    DrawText(m_saLines[i].Key, m_tContentFont.FontFamily, m_tContentFont.Style, 0.7f * fRow, tBrush, tPlace, StringAlignment.Near);
+                    DrawText(m_saLines[i].Key, m_tContentFont.FontFamily, m_tContentFont.Style, CPPRV_CONTENTSHARE * fRow, tBrush, tPlace, StringAlignment.Near);
                 }
             }
         }
