@@ -58,12 +58,12 @@ namespace Calculator
 			
 			bDone = false;
 			DateTime tDateA;
-			// Text that is not a date becomes DateTime.MinValue. The date result counts only when
-			// both cells are dates.
-			if (!DateTime.TryParse(item1.SubItems[Column].Text, out tDateA))
+			// Text that is a number or not a date becomes DateTime.MinValue, so "1.12" sorts as a
+			// number. The date result counts only when both cells are dates.
+			if (decimal.TryParse(item1.SubItems[Column].Text, out _) || !DateTime.TryParse(item1.SubItems[Column].Text, out tDateA))
 				tDateA = DateTime.MinValue;
 			DateTime tDateB;
-			if (!DateTime.TryParse(item2.SubItems[Column].Text, out tDateB))
+			if (decimal.TryParse(item2.SubItems[Column].Text, out _) || !DateTime.TryParse(item2.SubItems[Column].Text, out tDateB))
 				tDateB = DateTime.MinValue;
 			iReturn = DateTime.Compare(tDateA, tDateB);
 			if (tDateA!=DateTime.MinValue && tDateB!=DateTime.MinValue)

@@ -440,7 +440,7 @@ namespace Calculator
 				m_bUseFontSettings          = tInit.EntryGetBool("UseFontSettings", false);
 				
 				m_bUseBuildInFont			= tInit.EntryGetBool(	"UseBuildInFont", false);
-				m_bNoIniLanguageName		= tInit.EntryGetBool(	"NoIniLanguageName", true);
+				m_bNoIniLanguageName		= tInit.EntryGetBool(	"NoIniLanguageName", false);
 				m_sLanguageName				= tInit.EntryGetString("LanguageName", "");
 				
 				m_tWindowPos.LoadFromClassInit("WinPos", tInit, m_tWindowPosDef);
@@ -537,7 +537,8 @@ namespace Calculator
 			{
 				// FromHwnd with a zero handle gives a Graphics for the screen. DpiX is a float,
 				// and the cast truncates it.
-				iDPIVal = (int)System.Drawing.Graphics.FromHwnd(IntPtr.Zero).DpiX;
+				using (System.Drawing.Graphics tGraphics = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
+					iDPIVal = (int)tGraphics.DpiX;
 			}
 			catch(Exception)
 			{

@@ -264,13 +264,15 @@ namespace Calculator
 		{
 			if (m_tOptions.m_bStoreState)
 			{
-				// The saved state text is parsed as a number. A zero goes through SetDisplayZero
-				// so that IsDisplayZero holds.
-				m_dDisplay = m_tOptions.StringToDouble(m_tOptions.m_sStateInput);
+				// The saved state text is parsed in the digit system it was saved in, which
+				// DialogInit has restored. A zero goes through SetDisplayZero so that IsDisplayZero
+				// holds.
+				MdtInput.Text = m_tOptions.m_sStateInput;
+				DigitSystemToNumber();
 				if (m_dDisplay == 0)
 					SetDisplayZero();
 				else
-					MdtInput.Text = m_tOptions.DoubleToString(m_dDisplay);
+					NumberToDigitSystem();
 				EdtBillSheet.AppendText(m_tOptions.m_sStateBillsheet);
 				// The caret is moved to the end so that the latest bill sheet entries are in view.
 				EdtBillSheet.SelectionStart = EdtBillSheet.Text.Length;

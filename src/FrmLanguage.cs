@@ -67,9 +67,6 @@ namespace Calculator
             {
                 m_sCurrentLanguageFile = m_tOptions.m_sHomeBase + m_saLanguageFiles[LsbLanguages.SelectedIndex];
                 m_tOptions.m_sLanguageName = (string)LsbLanguages.SelectedItem;
-                // LoadIniFile defaults this flag to true, and SaveIniFile would then store an empty
-                // language name, so the choice would be lost at the next start.
-                m_tOptions.m_bNoIniLanguageName = false;
             }
         }
 

@@ -237,7 +237,6 @@ namespace Calculator
         {
             if (FodButtons.ShowDialog() == DialogResult.OK)
             {
-                m_tOptions.m_tButtonFont = FodButtons.Font;
                 BtnFontButtons.Text = FodButtons.Font.Name;
                 // The button font also sets the shared font flag.
                 m_bUseFontSettings = true;

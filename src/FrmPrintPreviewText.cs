@@ -143,10 +143,10 @@ namespace Calculator
                 m_bLandscape = PrdPrint.PrinterSettings.DefaultPageSettings.Landscape;
                 if (m_bLandscape)
                 {
-                    // m_dFactor is page width over page height in the chosen orientation. For
-                    // example, 827 x 1169 paper gives 1169/827 ≈ 1.41 in landscape and 0.71 in
-                    // portrait.
-                    m_dFactor = (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Height / (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Width;
+                    // m_dFactor is the short side over the long side in both orientations, as
+                    // FrmPrintPreview_SizeChanged and BtnPrinter_Click use it. For example, 827 x
+                    // 1169 paper gives 827/1169 ≈ 0.71.
+                    m_dFactor = (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Width / (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Height;
                 }
                 else
                 {
@@ -287,7 +287,8 @@ namespace Calculator
                 m_bLinesAreWrapped = false;
 
                 // One Print() call per page makes each page its own job. PrintPage always ends the
-                // job after one page, and m_iStartRow moves one page of rows per pass.
+                // job after one page and sets m_iMaxPages to the pages of the printer's wrapping,
+                // and m_iStartRow moves one page of rows per pass.
                 for (int i = 1; i <= m_iMaxPages; i++)
                 {
                     PrdPrintDokument.DocumentName = m_sPrinterTitle + " " + m_iCurrentPage.ToString();
@@ -302,9 +303,12 @@ namespace Calculator
                 MessageBox.Show(m_sMPrintFailed);
             }
 
-            // The preview position is restored whether printing worked or failed.
+            // The preview position is restored whether printing worked or failed, and the lines
+            // are wrapped at the preview's width again, which also restores its page count.
             m_iCurrentPage = a;
             m_iStartRow = b;
+            m_bLinesAreWrapped = false;
+            GeneratePreview();
         }
 
         private void PrdPrintDokument_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
@@ -332,6 +336,7 @@ namespace Calculator
 
             clsPrintPrevDis.SetParameters(m_saLinesWrapped, EdtTitle.Text, ChkAddPageNumbers.Checked, ChkDrawBorder.Checked);
             clsPrintPrevDis.SetCurrentPage(m_iCurrentPage);
+            m_iMaxPages = clsPrintPrevDis.GetPageCount();
 
             clsPrintPrevDis.DrawHeader();
             clsPrintPrevDis.DrawContent(m_iStartRow);
@@ -399,17 +404,21 @@ namespace Calculator
                 tExBitmap = new Bitmap((int)PctPreview.Width, (int)PctPreview.Height);
                 tGraphics = Graphics.FromImage(tExBitmap);
                 // Make it white
-                tGraphics.FillRectangle(new SolidBrush(Color.White), 0, 0, (int)PctPreview.Width, (int)PctPreview.Height);
+                using (SolidBrush tWhite = new SolidBrush(Color.White))
+                    tGraphics.FillRectangle(tWhite, 0, 0, (int)PctPreview.Width, (int)PctPreview.Height);
 
-                // Show it
+                // Show it, and release the one it replaces
+                Image tOldImage = PctPreview.Image;
                 PctPreview.Image = tExBitmap;
+                if (tOldImage != null) tOldImage.Dispose();
 
                 // Init stuff for drawing on the graphics object before creating the preview
                 clsPrintPreviewText = new ClassPrintPreviewText(this.Font, m_tContentFont, ref tGraphics, (int)PctPreview.Width, (int)PctPreview.Height);
 
                 // Wrapping must come before SetParameters and GetPageCount, because the page count
                 // depends on the wrapped lines.
-                WrapLines(clsPrintPreviewText.GetContentFont(), (int)PctPreview.Width);
+                using (Font tContentFont = clsPrintPreviewText.GetContentFont())
+                    WrapLines(tContentFont, (int)PctPreview.Width);
                 
                 clsPrintPreviewText.SetParameters(m_saLinesWrapped, EdtTitle.Text, ChkAddPageNumbers.Checked, ChkDrawBorder.Checked);
                 clsPrintPreviewText.SetCurrentPage(m_iCurrentPage);
@@ -419,6 +428,7 @@ namespace Calculator
                 // Draw the page
                 clsPrintPreviewText.DrawHeader();
                 clsPrintPreviewText.DrawContent(m_iStartRow);
+                tGraphics.Dispose();
 
                 PnlPreview.Refresh();
             }

@@ -504,6 +504,16 @@ namespace Calculator
 		//  if no string found then return empty string
 		//-------------------------------------------------------------------------
 		
+		private int IndexOfEntry(string sSearchEntryDef, int iBegin)
+		{
+			// In flat style a name starts its line, after any indentation, so that "Name=" is not
+			// found inside "LanguageName=".
+			int iPos = m_sXMLData.IndexOf(sSearchEntryDef, iBegin);
+			while (!m_bXMLStyle && iPos > 0 && !char.IsWhiteSpace(m_sXMLData[iPos-1]))
+				iPos = m_sXMLData.IndexOf(sSearchEntryDef, iPos+1);
+			return iPos;
+		}
+
 		private string FindString(int iBegin, string sSearchVal)
 		{
 			string sSearchEntryDef;
@@ -513,7 +523,7 @@ namespace Calculator
 				sSearchEntryDef = sSearchVal + "=\"";
 			}
 			
-			int iSearchBeginDef = m_sXMLData.IndexOf(sSearchEntryDef, iBegin);
+			int iSearchBeginDef = IndexOfEntry(sSearchEntryDef, iBegin);
 			if (iSearchBeginDef==-1) {
 				return "";
 			}
@@ -547,7 +557,7 @@ namespace Calculator
 				sSearchEntryDef = sSearchVal + "=\"";
 			}
 			
-			int iSearchBeginDef = m_sXMLData.IndexOf(sSearchEntryDef, iBegin);
+			int iSearchBeginDef = IndexOfEntry(sSearchEntryDef, iBegin);
 			if (iSearchBeginDef==-1) {
 				return false;
 			}
@@ -596,13 +606,12 @@ namespace Calculator
 				sSearchEntryDef = sSubSearchVal + "=\"";
 			}
 			
-			iPosEntryBegin = m_sXMLData.IndexOf(sSearchEntryDef, iPosEntryGroup);
+			iPosEntryBegin = IndexOfEntry(sSearchEntryDef, iPosEntryGroup);
 			if (iPosEntryBegin==-1) {
 				return "";
 			}
-			// must increase +2 because of:
-			// <Red>CR</Red>
-			iPosEntryBegin += sSearchEntryDef.Length + 2;
+			// The value starts right after the opening tag.
+			iPosEntryBegin += sSearchEntryDef.Length;
 			
 			if ( m_bXMLStyle ) {
 				sSearchEntryDef = "</" + sSubSearchVal + ">";
@@ -661,7 +670,7 @@ namespace Calculator
 				szSearchBegin = sValue + "=\"";
 			}
 			
-			iPosBegin = m_sXMLData.IndexOf(szSearchBegin, 0);
+			iPosBegin = IndexOfEntry(szSearchBegin, 0);
 			if (iPosBegin==-1) {
 				return false;
 			}

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -117,6 +120,22 @@ namespace Calculator.Tests
                 Assert.That(tList.Items.Cast<ListViewItem>().Select(i => i.Text), Is.EqualTo(new[] { "ATS", "BEF", "DM", "ESP", "FRF", "ITL", "NLG" }));
                 Invoke(tEditor, "LsvCurrency_ColumnClick", null, new ColumnClickEventArgs(0));
                 Assert.That(tList.Items[0].Text, Is.EqualTo("NLG"));
+
+                // Factors that a German system also reads as dates (1,5 as 1 May) sort as numbers.
+                CultureInfo tCulture = CultureInfo.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    foreach (string[] saRow in new[] { new[] { "AAA", "1,5" }, new[] { "BBB", "1,12" } })
+                    {
+                        Field<TextBox>(tEditor, "EdtName").Text = saRow[0];
+                        Field<TextBox>(tEditor, "EdtFactor").Text = saRow[1];
+                        Field<Button>(tEditor, "BtnAdd").PerformClick();
+                    }
+                    Invoke(tEditor, "LsvCurrency_ColumnClick", null, new ColumnClickEventArgs(1));
+                }
+                finally { Thread.CurrentThread.CurrentCulture = tCulture; }
+                Assert.That(tList.Items.Cast<ListViewItem>().Take(3).Select(i => i.SubItems[1].Text), Is.EqualTo(new[] { "1,12", "1,5", "1,95583" }));
                 tEditor.Close();
             });
         }
@@ -169,6 +188,45 @@ namespace Calculator.Tests
                 tPreview.Close();
             });
             Assert.That(saPages, Is.EqualTo(new[] { "1/2", "2/2", "2/2", "1/2" }));
+        }
+
+        [Test]
+        public void PrintSendsThePagesOfThePrintersWrappingAndKeepsThePreview()
+        {
+            Start();
+            // The preview wraps these lines into 80, two pages; the printer into 40, one page.
+            string sLine = string.Join(" ", Enumerable.Repeat("12345", 12));
+            Field<TextBox>(Calculator, "EdtBillSheet").Text = string.Join("\r\n", Enumerable.Repeat(sLine, 40));
+            int iPrinted = 0;
+            List<string> saPages = new List<string>();
+            Dialog<FrmPrintPreviewText>("PopPrint_Click", tPreview =>
+            {
+                Label tPages = Field<Label>(tPreview, "LblPages");
+                saPages.Add(tPages.Text);
+                PrintDocument tDocument = Field<PrintDocument>(tPreview, "PrdPrintDokument");
+                tDocument.PrintController = new PreviewPrintController();
+                tDocument.PrintPage += (s, e) => iPrinted++;
+                Invoke(tPreview, "BtnPrint_Click", null, null);
+                Invoke(tPreview, "BtnNextPage_Click", null, null);
+                saPages.Add(tPages.Text);
+                tPreview.Close();
+            });
+            Assert.That(iPrinted, Is.EqualTo(1));
+            Assert.That(saPages, Is.EqualTo(new[] { "1/2", "2/2" }));
+        }
+
+        [Test]
+        public void LandscapePrinterGivesLandscapePreview()
+        {
+            Start();
+            using (FrmPrintPreviewText tPreview = new FrmPrintPreviewText(Calculator.Font, Calculator.Font, Field<ClassInit>(Calculator, "m_tLanguage"), Options))
+            {
+                Field<PrintDialog>(tPreview, "PrdPrint").PrinterSettings.DefaultPageSettings.Landscape = true;
+                tPreview.DialogInit(new List<KeyValuePair<string, Color>>(), "", "");
+                Invoke(tPreview, "FrmPrintPreview_SizeChanged", null, EventArgs.Empty);
+                PictureBox tPage = Field<PictureBox>(tPreview, "PctPreview");
+                Assert.That(tPage.Width, Is.GreaterThan(tPage.Height));
+            }
         }
 
         [TestCase(0, 1)]

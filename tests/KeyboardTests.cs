@@ -93,6 +93,18 @@ namespace Calculator.Tests
         }
 
         [Test]
+        public void StoredStateComesBackInItsDigitSystem()
+        {
+            Start();
+            Options.m_bStoreState = true;
+            Type("255");
+            Field<RadioButton>(Calculator, "RdbHEX").Checked = true;
+
+            Start();
+            Assert.That(Display, Is.EqualTo("FF"));
+        }
+
+        [Test]
         public void FunctionsOutsideTheirRangeShowMessages()
         {
             Start();
