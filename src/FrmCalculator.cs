@@ -113,7 +113,7 @@ namespace Calculator
 		private System.Windows.Forms.Button BtnCos;
 		private System.Windows.Forms.Button BtnSin;
 		private System.Windows.Forms.Button BtnEX;
-		private System.Windows.Forms.Button BtnSquare;
+		private System.Windows.Forms.Button BtnSquareRoot;
 		private System.Windows.Forms.Button BtnAC;
 		private System.Windows.Forms.Button BtnDivide;
 		private System.Windows.Forms.Button BtnMultiply;
@@ -765,7 +765,7 @@ namespace Calculator
 			if (e.KeyChar == '/' || e.KeyChar == ':') { DoOperation(ClassOptions.CALCULATOR_OPERATION_DIV); return; }
 			if (e.KeyChar == 'h' || e.KeyChar == 'H') { DoOperation(ClassOptions.CALCULATOR_OPERATION_POW); return; }
 			if (e.KeyChar == '\r' || e.KeyChar == '=') { BtnEquals_Click(null, null); return; }
-			if (e.KeyChar == 'w' || e.KeyChar == 'W') { BtnSquare_Click(null, null); return; }
+			if (e.KeyChar == 'w' || e.KeyChar == 'W') { BtnSquareRoot_Click(null, null); return; }
 			if (e.KeyChar == '%' || e.KeyChar == 'p' || e.KeyChar == 'P') { BtnPercent_Click(null, null); return; }
 			if (e.KeyChar == '²' || e.KeyChar == 'q' || e.KeyChar == 'Q') { BtnXSquare_Click(null, null); return; }
 			if (e.KeyChar == 'n' || e.KeyChar == 'N') { BtnNegative_Click(null, null); return; }
@@ -994,7 +994,7 @@ namespace Calculator
 
 		//-----------------------------------------------------------------------------------------
 
-		private void BtnSquare_Click(object sender, EventArgs e)
+		private void BtnSquareRoot_Click(object sender, EventArgs e)
 		{
 			FunctionBegin();
 
@@ -1014,7 +1014,7 @@ namespace Calculator
 		// Numbers
 		//-----------------------------------------------------------------------------------------
 
-		private void BtnZero_Click(object sender, EventArgs e)
+		private void BtnDigit_Click(object sender, EventArgs e)
 		{
 			if (sender == BtnZero) { AddDigit('0'); return; }
 			if (sender == BtnOne) { AddDigit('1'); return; }
@@ -1030,7 +1030,7 @@ namespace Calculator
 
 		//-----------------------------------------------------------------------------------------
 
-		private void BtnMultiply_Click(object sender, EventArgs e)
+		private void BtnOperation_Click(object sender, EventArgs e)
 		{
 			if (sender == BtnPlus) { DoOperation(ClassOptions.CALCULATOR_OPERATION_ADD); return; }
 			if (sender == BtnMinus) { DoOperation(ClassOptions.CALCULATOR_OPERATION_SUB); return; }
@@ -1759,10 +1759,10 @@ namespace Calculator
 			BtnXSquare.Height = iButtonHeightByPnl;
 			BtnXSquare.Width = iButtonWidth;
 
-			BtnSquare.Left = BtnXSquare.Left + iButtonWidth + ClassOptions.CALCULATOR_SPACE_BUTTONS;
-			BtnSquare.Top = BtnLog.Top + iButtonHeightByPnl + iButtonDelta;
-			BtnSquare.Height = iButtonHeightByPnl;
-			BtnSquare.Width = iButtonWidth;
+			BtnSquareRoot.Left = BtnXSquare.Left + iButtonWidth + ClassOptions.CALCULATOR_SPACE_BUTTONS;
+			BtnSquareRoot.Top = BtnLog.Top + iButtonHeightByPnl + iButtonDelta;
+			BtnSquareRoot.Height = iButtonHeightByPnl;
+			BtnSquareRoot.Width = iButtonWidth;
 
 			BtnMC.Left = iButtonLeft;
 			BtnMC.Top = BtnSin.Top + iButtonHeightByPnl + iButtonDelta;
@@ -2256,7 +2256,7 @@ namespace Calculator
 			this.BtnFour = new System.Windows.Forms.Button();
 			this.BtnMR = new System.Windows.Forms.Button();
 			this.BtnAC = new System.Windows.Forms.Button();
-			this.BtnSquare = new System.Windows.Forms.Button();
+			this.BtnSquareRoot = new System.Windows.Forms.Button();
 			this.BtnXY = new System.Windows.Forms.Button();
 			this.BtnCE = new System.Windows.Forms.Button();
 			this.BtnNine = new System.Windows.Forms.Button();
@@ -2631,7 +2631,7 @@ namespace Calculator
 			this.PnlMain.Controls.Add(this.BtnFour);
 			this.PnlMain.Controls.Add(this.BtnMR);
 			this.PnlMain.Controls.Add(this.BtnAC);
-			this.PnlMain.Controls.Add(this.BtnSquare);
+			this.PnlMain.Controls.Add(this.BtnSquareRoot);
 			this.PnlMain.Controls.Add(this.BtnXY);
 			this.PnlMain.Controls.Add(this.BtnCE);
 			this.PnlMain.Controls.Add(this.BtnNine);
@@ -2663,27 +2663,27 @@ namespace Calculator
 			SetupButton(this.BtnNegative, "BtnNegative", Color.Lavender, 284, 177, 65, 35, "0", "(-)", new EventHandler(this.BtnNegative_Click));
 			SetupButton(this.BtnPercent, "BtnPercent", Color.Lavender, 213, 177, 65, 34, "0", "%", new EventHandler(this.BtnPercent_Click));
 			SetupButton(this.BtnComma, "BtnComma", Color.Lavender, 142, 177, 65, 33, "0", ",", new EventHandler(this.BtnComma_Click));
-			SetupButton(this.BtnZero, "BtnZero", Color.Lavender, 71, 177, 65, 32, "0", "0", new EventHandler(this.BtnZero_Click));
+			SetupButton(this.BtnZero, "BtnZero", Color.Lavender, 71, 177, 65, 32, "0", "0", new EventHandler(this.BtnDigit_Click));
 			SetupButton(this.BtnMPlus, "BtnMPlus", Color.Lavender, 0, 177, 65, 31, "0", "M+", new EventHandler(this.BtnMPlus_Click));
-			SetupButton(this.BtnMinus, "BtnMinus", Color.SkyBlue, 354, 146, 65, 30, "2", "-", new EventHandler(this.BtnMultiply_Click));
-			SetupButton(this.BtnPlus, "BtnPlus", Color.SkyBlue, 284, 146, 65, 29, "2", "+", new EventHandler(this.BtnMultiply_Click));
-			SetupButton(this.BtnThree, "BtnThree", Color.Lavender, 213, 146, 65, 28, "0", "3", new EventHandler(this.BtnZero_Click));
-			SetupButton(this.BtnTwo, "BtnTwo", Color.Lavender, 142, 146, 65, 27, "0", "2", new EventHandler(this.BtnZero_Click));
-			SetupButton(this.BtnOne, "BtnOne", Color.Lavender, 71, 146, 65, 26, "0", "1", new EventHandler(this.BtnZero_Click));
+			SetupButton(this.BtnMinus, "BtnMinus", Color.SkyBlue, 354, 146, 65, 30, "2", "-", new EventHandler(this.BtnOperation_Click));
+			SetupButton(this.BtnPlus, "BtnPlus", Color.SkyBlue, 284, 146, 65, 29, "2", "+", new EventHandler(this.BtnOperation_Click));
+			SetupButton(this.BtnThree, "BtnThree", Color.Lavender, 213, 146, 65, 28, "0", "3", new EventHandler(this.BtnDigit_Click));
+			SetupButton(this.BtnTwo, "BtnTwo", Color.Lavender, 142, 146, 65, 27, "0", "2", new EventHandler(this.BtnDigit_Click));
+			SetupButton(this.BtnOne, "BtnOne", Color.Lavender, 71, 146, 65, 26, "0", "1", new EventHandler(this.BtnDigit_Click));
 			SetupButton(this.BtnMS, "BtnMS", Color.Lavender, 0, 146, 65, 25, "0", "MS", new EventHandler(this.BtnMS_Click));
-			SetupButton(this.BtnDivide, "BtnDivide", Color.SkyBlue, 354, 115, 65, 24, "2", "/", new EventHandler(this.BtnMultiply_Click));
-			SetupButton(this.BtnMultiply, "BtnMultiply", Color.SkyBlue, 284, 115, 65, 23, "2", "*", new EventHandler(this.BtnMultiply_Click));
-			SetupButton(this.BtnSix, "BtnSix", Color.Lavender, 213, 115, 65, 22, "0", "6", new EventHandler(this.BtnZero_Click));
-			SetupButton(this.BtnFive, "BtnFive", Color.Lavender, 142, 115, 65, 21, "0", "5", new EventHandler(this.BtnZero_Click));
-			SetupButton(this.BtnFour, "BtnFour", Color.Lavender, 71, 115, 65, 20, "0", "4", new EventHandler(this.BtnZero_Click));
+			SetupButton(this.BtnDivide, "BtnDivide", Color.SkyBlue, 354, 115, 65, 24, "2", "/", new EventHandler(this.BtnOperation_Click));
+			SetupButton(this.BtnMultiply, "BtnMultiply", Color.SkyBlue, 284, 115, 65, 23, "2", "*", new EventHandler(this.BtnOperation_Click));
+			SetupButton(this.BtnSix, "BtnSix", Color.Lavender, 213, 115, 65, 22, "0", "6", new EventHandler(this.BtnDigit_Click));
+			SetupButton(this.BtnFive, "BtnFive", Color.Lavender, 142, 115, 65, 21, "0", "5", new EventHandler(this.BtnDigit_Click));
+			SetupButton(this.BtnFour, "BtnFour", Color.Lavender, 71, 115, 65, 20, "0", "4", new EventHandler(this.BtnDigit_Click));
 			SetupButton(this.BtnMR, "BtnMR", Color.Lavender, 0, 115, 65, 19, "0", "MR", new EventHandler(this.BtnMR_Click));
 			SetupButton(this.BtnAC, "BtnAC", Color.Tomato, 354, 84, 65, 18, "1", "AC", new EventHandler(this.BtnAC_Click));
-			SetupButton(this.BtnSquare, "BtnSquare", Color.Lavender, 354, 53, 65, 17, "0", "x^1/2", new EventHandler(this.BtnSquare_Click));
-			SetupButton(this.BtnXY, "BtnXY", Color.SkyBlue, 354, 22, 65, 16, "2", "x^y", new EventHandler(this.BtnMultiply_Click));
+			SetupButton(this.BtnSquareRoot, "BtnSquareRoot", Color.Lavender, 354, 53, 65, 17, "0", "x^1/2", new EventHandler(this.BtnSquareRoot_Click));
+			SetupButton(this.BtnXY, "BtnXY", Color.SkyBlue, 354, 22, 65, 16, "2", "x^y", new EventHandler(this.BtnOperation_Click));
 			SetupButton(this.BtnCE, "BtnCE", Color.Tomato, 284, 84, 65, 15, "1", "CE", new EventHandler(this.BtnCE_Click));
-			SetupButton(this.BtnNine, "BtnNine", Color.Lavender, 213, 84, 65, 14, "0", "9", new EventHandler(this.BtnZero_Click));
-			SetupButton(this.BtnEight, "BtnEight", Color.Lavender, 142, 84, 65, 13, "0", "8", new EventHandler(this.BtnZero_Click));
-			SetupButton(this.BtnSeven, "BtnSeven", Color.Lavender, 71, 84, 65, 12, "0", "7", new EventHandler(this.BtnZero_Click));
+			SetupButton(this.BtnNine, "BtnNine", Color.Lavender, 213, 84, 65, 14, "0", "9", new EventHandler(this.BtnDigit_Click));
+			SetupButton(this.BtnEight, "BtnEight", Color.Lavender, 142, 84, 65, 13, "0", "8", new EventHandler(this.BtnDigit_Click));
+			SetupButton(this.BtnSeven, "BtnSeven", Color.Lavender, 71, 84, 65, 12, "0", "7", new EventHandler(this.BtnDigit_Click));
 			SetupButton(this.BtnMC, "BtnMC", Color.Lavender, 0, 84, 65, 11, "0", "MC", new EventHandler(this.BtnMC_Click));
 			SetupButton(this.BtnXSquare, "BtnXSquare", Color.Lavender, 285, 53, 65, 10, "0", "x^2", new EventHandler(this.BtnXSquare_Click));
 			SetupButton(this.BtnTan, "BtnTan", Color.Lavender, 214, 53, 65, 9, "0", "tan", new EventHandler(this.BtnTan_Click));
