@@ -495,16 +495,16 @@ namespace Calculator
 				double dValue;
 				ToolStripMenuItem tItem = (ToolStripMenuItem)sender;
 				dValue = m_tOptions.StringToDouble((string)tItem.Tag);
-				ToolStripMenuItem tButton;
+				ToolStripMenuItem tMenuItem;
 				for (int iPos = 0; iPos < MenCurrency.DropDownItems.Count; iPos++)
 				{
 					// The drop-down holds only menu items, as LoadCurrencyFile adds them. Items
 					// are matched by text, and for duplicate names the last index wins.
-					tButton = (ToolStripMenuItem)MenCurrency.DropDownItems[iPos];
-					tButton.Checked = false;
-					if (tButton.Text == tItem.Text)
+					tMenuItem = (ToolStripMenuItem)MenCurrency.DropDownItems[iPos];
+					tMenuItem.Checked = false;
+					if (tMenuItem.Text == tItem.Text)
 					{
-						tButton.Checked = true;
+						tMenuItem.Checked = true;
 						m_tOptions.m_iCurrencyMenuPos = iPos;
 					}
 				}
@@ -1641,16 +1641,16 @@ namespace Calculator
 		{
 			int i;
 			string sValue = "";
-			string sBinary = MdtInput.Text;
-			// Counts the leading zeros. It reads sBinary[0] below, so MdtInput must not be empty
+			string sDigits = MdtInput.Text;
+			// Counts the leading zeros. It reads sDigits[0] below, so MdtInput must not be empty
 			// here.
-			for (i = 0; i < sBinary.Length && sBinary[i] == '0'; i++) ;
+			for (i = 0; i < sDigits.Length && sDigits[i] == '0'; i++) ;
 			// Zeros are only removed when the option is on and the text starts with '0'. If it is
 			// off, the padded form stays: "000000FF".
-			if (m_tOptions.m_bCutZeros && sBinary[0] == '0')
+			if (m_tOptions.m_bCutZeros && sDigits[0] == '0')
 			{
-				for (int j = i; j < sBinary.Length; j++)
-					sValue = sValue + sBinary[j];
+				for (int j = i; j < sDigits.Length; j++)
+					sValue = sValue + sDigits[j];
 				// An all-zero string becomes the zero marker, so IsDisplayZero holds afterwards.
 				if (sValue == "") SetDisplayZero();
 				else MdtInput.Text = sValue;
@@ -1698,9 +1698,8 @@ namespace Calculator
 			// spans the same width.
 			int iButtonLargeWidth = (6 * iButtonWidth + 4 * ClassOptions.CALCULATOR_SPACE_BUTTONS) / 2;
 
-			int iZeroOffset = ClassOptions.CALCULATOR_SPACE_TOP;
 			// Seven rows share the panel height below the input, with eight spacings reserved.
-			int iButtonHeightByPnl = (PnlMain.Height - iButtonHeight - (8 * iZeroOffset)) / 7;
+			int iButtonHeightByPnl = (PnlMain.Height - iButtonHeight - (8 * iButtonDelta)) / 7;
 
 			// The first row starts one spacing below MdtInput. Each later row is placed from the
 			// row above it.
@@ -1905,7 +1904,7 @@ namespace Calculator
 			// Rebuilds the Currency menu from the file. BtnEur takes the base currency name, and
 			// each item holds its rate as text in Tag.
 			ClassCurrency tCurrency = new ClassCurrency(m_tOptions.m_sCharset);
-			ToolStripMenuItem tButton;
+			ToolStripMenuItem tMenuItem;
 			string sValue;
 			bool bLoaded = tCurrency.LoadFromFile(sFileName);
 			// The old items are cleared first so that a reload does not duplicate entries.
@@ -1917,21 +1916,21 @@ namespace Calculator
 				BtnEur.Text = tCurrency.BaseCurrency;
 				for (int i = 0; i < tCurrency.Currencies.Count; i++)
 				{
-					tButton = new ToolStripMenuItem(tCurrency.Currencies[i].Key);
+					tMenuItem = new ToolStripMenuItem(tCurrency.Currencies[i].Key);
 					sValue = tCurrency.Currencies[i].Value.ToString();
 					// The rate is stored with the separator that StringToDouble expects when the
 					// item is clicked.
 					sValue = m_tOptions.ReplaceSeparator(sValue, false);
-					tButton.Tag = sValue;
-					tButton.Click += new EventHandler(this.MenCurrency_Click);
-					MenCurrency.DropDownItems.Add(tButton);
+					tMenuItem.Tag = sValue;
+					tMenuItem.Click += new EventHandler(this.MenCurrency_Click);
+					MenCurrency.DropDownItems.Add(tMenuItem);
 					// The saved position is selected again by calling the handler with the item
 					// itself. A position past the end selects nothing, and LblFactor keeps its
 					// text.
 					if (i == m_tOptions.m_iCurrencyMenuPos)
 					{
-						tButton.Checked = true;
-						MenCurrency_Click(tButton, null);
+						tMenuItem.Checked = true;
+						MenCurrency_Click(tMenuItem, null);
 					}
 				}
 			}
