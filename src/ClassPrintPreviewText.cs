@@ -15,7 +15,7 @@ namespace Calculator
         /// <summary>
         /// Width over height of portrait paper when there is no printer: A4, 827 x 1169.
         /// </summary>
-        public static double CPPRPV_FACTOR_DEF = 827.0 / 1169.0;
+        public static double CPPRV_FACTOR_DEF = 827.0 / 1169.0;
 
         /// <summary>
         /// The lines on one page.
@@ -60,11 +60,6 @@ namespace Calculator
             m_iCurrentPage = 1;
             m_saLines = new List<KeyValuePair<string, Color>>();
             m_sTitle = "";
-        }
-
-        public ClassPrintPreviewText(Font tHeadlineFont, Font tContentFont, ref Graphics tGraphics, int iWidth, int iHeight)
-            : this(tHeadlineFont, tContentFont, tGraphics, iWidth, iHeight)
-        {
         }
 
         /// <summary>

@@ -97,9 +97,9 @@ namespace Calculator
         private Button BtnZoomOut;
         private Button BtnZoomIn;
         private Button BtnNextPage;
-        private Button BtnLastPage;
+        private Button BtnPreviousPage;
         private Label LblPages;
-        private System.Drawing.Printing.PrintDocument PrdPrintDokument;
+        private System.Drawing.Printing.PrintDocument PrdPrintDocument;
         private Label LblPrinter;
 
         /// <summary>
@@ -144,8 +144,8 @@ namespace Calculator
                 if (m_bLandscape)
                 {
                     // m_dFactor is the short side over the long side in both orientations, as
-                    // FrmPrintPreview_SizeChanged and BtnPrinter_Click use it. For example, 827 x
-                    // 1169 paper gives 827/1169 ≈ 0.71.
+                    // FrmPrintPreviewText_SizeChanged and BtnPrinter_Click use it. For example,
+                    // 827 x 1169 paper gives 827/1169 ≈ 0.71.
                     m_dFactor = (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Width / (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Height;
                 }
                 else
@@ -161,7 +161,7 @@ namespace Calculator
                 m_bLandscape = false;
                 // Without a printer, the portrait layout with the default factor is used, and both
                 // print buttons are disabled.
-                m_dFactor = ClassPrintPreviewText.CPPRPV_FACTOR_DEF;
+                m_dFactor = ClassPrintPreviewText.CPPRV_FACTOR_DEF;
 
                 LblPrinter.Text = m_sMNoPrinter;
 
@@ -182,7 +182,7 @@ namespace Calculator
             // Hide the page navigation if there is only 1 page
             if (m_iMaxPages == 1)
             {
-                BtnLastPage.Visible = false;
+                BtnPreviousPage.Visible = false;
                 BtnNextPage.Visible = false;
             }
 
@@ -193,7 +193,7 @@ namespace Calculator
         /// Shared handler: the title box's TextChanged and Leave events and both check boxes all
         /// redraw the preview through here.
         /// </summary>
-        private void ChkDrawBorder_CheckedChanged(object sender, EventArgs e)
+        private void PreviewSetting_Changed(object sender, EventArgs e)
         {
             GeneratePreview();
         }
@@ -211,16 +211,16 @@ namespace Calculator
             // Toggle width and Height if the paper has changed from portrait to landscape or vice versa
             if (bOldLandscape != m_bLandscape)
             {
-                int a = PctPreview.Width;
+                int iOldWidth = PctPreview.Width;
                 PctPreview.Width = PctPreview.Height;
-                PctPreview.Height = a;
+                PctPreview.Height = iOldWidth;
             }
 
             // A new printer resets the zoom and rewraps the lines at the next draw.
             m_dZoom = 1;
             m_bLinesAreWrapped = false;
 
-            FrmPrintPreview_SizeChanged(sender, e);
+            FrmPrintPreviewText_SizeChanged(sender, e);
         }
 
         private void BtnZoomIn_Click(object sender, EventArgs e)
@@ -230,7 +230,7 @@ namespace Calculator
             if (m_dZoom * 1.2 < 2.5)
             {
                 m_dZoom *= 1.2;
-                FrmPrintPreview_SizeChanged(sender, e);
+                FrmPrintPreviewText_SizeChanged(sender, e);
             }
         }
 
@@ -241,11 +241,11 @@ namespace Calculator
             if (m_dZoom / 1.2 > 0.5)
             {
                 m_dZoom /= 1.2;
-                FrmPrintPreview_SizeChanged(sender, e);
+                FrmPrintPreviewText_SizeChanged(sender, e);
             }
         }
 
-        private void BtnLastPage_Click(object sender, EventArgs e)
+        private void BtnPreviousPage_Click(object sender, EventArgs e)
         {
             if (m_iCurrentPage > 1)
             {
@@ -270,17 +270,17 @@ namespace Calculator
 
         private void BtnPrint_Click(object sender, EventArgs e)
         {
-            int a, b;
+            int iPreviewPage, iPreviewStartRow;
 
-            a = m_iCurrentPage;
-            b = m_iStartRow;
+            iPreviewPage = m_iCurrentPage;
+            iPreviewStartRow = m_iStartRow;
             m_iStartRow = 0;
             m_iCurrentPage = 1;
 
             try
             {
                 // Use the selected printer
-                PrdPrintDokument.PrinterSettings = PrdPrint.PrinterSettings;
+                PrdPrintDocument.PrinterSettings = PrdPrint.PrinterSettings;
                 // Forces the next PrintPage to rewrap at the printer's width instead of reusing
                 // the preview's wrapping. Later pages reuse that wrapping because the flag is set
                 // again.
@@ -291,9 +291,9 @@ namespace Calculator
                 // and m_iStartRow moves one page of rows per pass.
                 for (int i = 1; i <= m_iMaxPages; i++)
                 {
-                    PrdPrintDokument.DocumentName = m_sPrinterTitle + " " + m_iCurrentPage.ToString();
+                    PrdPrintDocument.DocumentName = m_sPrinterTitle + " " + m_iCurrentPage.ToString();
 
-                    PrdPrintDokument.Print();
+                    PrdPrintDocument.Print();
                     m_iCurrentPage++;
                     m_iStartRow += ClassPrintPreviewText.CPPRV_LINECOUNT;
                 }
@@ -305,15 +305,15 @@ namespace Calculator
 
             // The preview position is restored whether printing worked or failed, and the lines
             // are wrapped at the preview's width again, which also restores its page count.
-            m_iCurrentPage = a;
-            m_iStartRow = b;
+            m_iCurrentPage = iPreviewPage;
+            m_iStartRow = iPreviewStartRow;
             m_bLinesAreWrapped = false;
             GeneratePreview();
         }
 
-        private void PrdPrintDokument_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+        private void PrdPrintDocument_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
-            ClassPrintPreviewText clsPrintPrevDis;
+            ClassPrintPreviewText clsPrintPreviewText;
             RectangleF tMarginsBounds;
             RectangleF tSize;
             int iWidth;
@@ -325,27 +325,27 @@ namespace Calculator
             if (tSize.IsEmpty) tSize = new RectangleF(0, 0, e.PageSettings.PaperSize.Width, e.PageSettings.PaperSize.Height);
 
             // If printing via file ignore selected printer margins
-            iWidth = (int)Math.Floor(PrdPrintDokument.OriginAtMargins ? tMarginsBounds.Width : (e.PageSettings.Landscape ? tSize.Height : tSize.Width));
-            iHeight = (int)Math.Floor(PrdPrintDokument.OriginAtMargins ? tMarginsBounds.Height : (e.PageSettings.Landscape ? tSize.Width : tSize.Height));
+            iWidth = (int)Math.Floor(PrdPrintDocument.OriginAtMargins ? tMarginsBounds.Width : (e.PageSettings.Landscape ? tSize.Height : tSize.Width));
+            iHeight = (int)Math.Floor(PrdPrintDocument.OriginAtMargins ? tMarginsBounds.Height : (e.PageSettings.Landscape ? tSize.Width : tSize.Height));
 
-            clsPrintPrevDis = new ClassPrintPreviewText(this.Font, m_tContentFont, e.Graphics, iWidth, iHeight);
-            clsPrintPrevDis.SetDPIValue(m_tOptions.GetDPIValue());
+            clsPrintPreviewText = new ClassPrintPreviewText(this.Font, m_tContentFont, e.Graphics, iWidth, iHeight);
+            clsPrintPreviewText.SetDPIValue(m_tOptions.GetDPIValue());
 
             // Wrapping must happen before SetParameters, which takes m_saLinesWrapped.
-            WrapLines(clsPrintPrevDis.GetContentFont(), iWidth);
+            WrapLines(clsPrintPreviewText.GetContentFont(), iWidth);
 
-            clsPrintPrevDis.SetParameters(m_saLinesWrapped, EdtTitle.Text, ChkAddPageNumbers.Checked, ChkDrawBorder.Checked);
-            clsPrintPrevDis.SetCurrentPage(m_iCurrentPage);
-            m_iMaxPages = clsPrintPrevDis.GetPageCount();
+            clsPrintPreviewText.SetParameters(m_saLinesWrapped, EdtTitle.Text, ChkAddPageNumbers.Checked, ChkDrawBorder.Checked);
+            clsPrintPreviewText.SetCurrentPage(m_iCurrentPage);
+            m_iMaxPages = clsPrintPreviewText.GetPageCount();
 
-            clsPrintPrevDis.DrawHeader();
-            clsPrintPrevDis.DrawContent(m_iStartRow);
+            clsPrintPreviewText.DrawHeader();
+            clsPrintPreviewText.DrawContent(m_iStartRow);
 
             // One page per Print() call, since BtnPrint_Click drives the paging itself.
             e.HasMorePages = false;
         }
 
-        private void FrmPrintPreview_SizeChanged(object sender, EventArgs e)
+        private void FrmPrintPreviewText_SizeChanged(object sender, EventArgs e)
         {
             // Can run before the constructor has stored the options, because Font is assigned
             // first.
@@ -394,31 +394,31 @@ namespace Calculator
         /// </summary>
         private void GeneratePreview()
         {
-            Bitmap tExBitmap;
+            Bitmap tBitmap;
             Graphics tGraphics;
             ClassPrintPreviewText clsPrintPreviewText;
 
             try
             {
                 // Generate a new bitmap
-                tExBitmap = new Bitmap((int)PctPreview.Width, (int)PctPreview.Height);
-                tGraphics = Graphics.FromImage(tExBitmap);
+                tBitmap = new Bitmap(PctPreview.Width, PctPreview.Height);
+                tGraphics = Graphics.FromImage(tBitmap);
                 // Make it white
                 using (SolidBrush tWhite = new SolidBrush(Color.White))
-                    tGraphics.FillRectangle(tWhite, 0, 0, (int)PctPreview.Width, (int)PctPreview.Height);
+                    tGraphics.FillRectangle(tWhite, 0, 0, PctPreview.Width, PctPreview.Height);
 
                 // Show it, and release the one it replaces
                 Image tOldImage = PctPreview.Image;
-                PctPreview.Image = tExBitmap;
+                PctPreview.Image = tBitmap;
                 if (tOldImage != null) tOldImage.Dispose();
 
                 // Init stuff for drawing on the graphics object before creating the preview
-                clsPrintPreviewText = new ClassPrintPreviewText(this.Font, m_tContentFont, ref tGraphics, (int)PctPreview.Width, (int)PctPreview.Height);
+                clsPrintPreviewText = new ClassPrintPreviewText(this.Font, m_tContentFont, tGraphics, PctPreview.Width, PctPreview.Height);
 
                 // Wrapping must come before SetParameters and GetPageCount, because the page count
                 // depends on the wrapped lines.
                 using (Font tContentFont = clsPrintPreviewText.GetContentFont())
-                    WrapLines(tContentFont, (int)PctPreview.Width);
+                    WrapLines(tContentFont, PctPreview.Width);
                 
                 clsPrintPreviewText.SetParameters(m_saLinesWrapped, EdtTitle.Text, ChkAddPageNumbers.Checked, ChkDrawBorder.Checked);
                 clsPrintPreviewText.SetCurrentPage(m_iCurrentPage);
@@ -575,7 +575,7 @@ namespace Calculator
             this.LblPrinter = new System.Windows.Forms.Label();
             this.LblPages = new System.Windows.Forms.Label();
             this.BtnNextPage = new System.Windows.Forms.Button();
-            this.BtnLastPage = new System.Windows.Forms.Button();
+            this.BtnPreviousPage = new System.Windows.Forms.Button();
             this.BtnZoomOut = new System.Windows.Forms.Button();
             this.BtnZoomIn = new System.Windows.Forms.Button();
             this.LblTitle = new System.Windows.Forms.Label();
@@ -588,7 +588,7 @@ namespace Calculator
             this.BtnOK = new System.Windows.Forms.Button();
             this.PnlPreview = new System.Windows.Forms.Panel();
             this.PctPreview = new System.Windows.Forms.PictureBox();
-            this.PrdPrintDokument = new System.Drawing.Printing.PrintDocument();
+            this.PrdPrintDocument = new System.Drawing.Printing.PrintDocument();
             this.PnlTop.SuspendLayout();
             this.PnlButtons.SuspendLayout();
             this.PnlPreview.SuspendLayout();
@@ -606,7 +606,7 @@ namespace Calculator
             this.PnlTop.Controls.Add(this.LblPrinter);
             this.PnlTop.Controls.Add(this.LblPages);
             this.PnlTop.Controls.Add(this.BtnNextPage);
-            this.PnlTop.Controls.Add(this.BtnLastPage);
+            this.PnlTop.Controls.Add(this.BtnPreviousPage);
             this.PnlTop.Controls.Add(this.BtnZoomOut);
             this.PnlTop.Controls.Add(this.BtnZoomIn);
             this.PnlTop.Controls.Add(this.LblTitle);
@@ -649,16 +649,16 @@ namespace Calculator
             this.BtnNextPage.UseVisualStyleBackColor = true;
             this.BtnNextPage.Click += new System.EventHandler(this.BtnNextPage_Click);
             // 
-            // BtnLastPage
+            // BtnPreviousPage
             // 
-            this.BtnLastPage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.BtnLastPage.Location = new System.Drawing.Point(493, 44);
-            this.BtnLastPage.Name = "BtnLastPage";
-            this.BtnLastPage.Size = new System.Drawing.Size(25, 25);
-            this.BtnLastPage.TabIndex = 7;
-            this.BtnLastPage.Text = "<";
-            this.BtnLastPage.UseVisualStyleBackColor = true;
-            this.BtnLastPage.Click += new System.EventHandler(this.BtnLastPage_Click);
+            this.BtnPreviousPage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.BtnPreviousPage.Location = new System.Drawing.Point(493, 44);
+            this.BtnPreviousPage.Name = "BtnPreviousPage";
+            this.BtnPreviousPage.Size = new System.Drawing.Size(25, 25);
+            this.BtnPreviousPage.TabIndex = 7;
+            this.BtnPreviousPage.Text = "<";
+            this.BtnPreviousPage.UseVisualStyleBackColor = true;
+            this.BtnPreviousPage.Click += new System.EventHandler(this.BtnPreviousPage_Click);
             // 
             // BtnZoomOut
             // 
@@ -708,8 +708,8 @@ namespace Calculator
             this.EdtTitle.Name = "EdtTitle";
             this.EdtTitle.Size = new System.Drawing.Size(281, 21);
             this.EdtTitle.TabIndex = 2;
-            this.EdtTitle.TextChanged += new System.EventHandler(this.ChkDrawBorder_CheckedChanged);
-            this.EdtTitle.Leave += new System.EventHandler(this.ChkDrawBorder_CheckedChanged);
+            this.EdtTitle.TextChanged += new System.EventHandler(this.PreviewSetting_Changed);
+            this.EdtTitle.Leave += new System.EventHandler(this.PreviewSetting_Changed);
             // 
             // ChkAddPageNumbers
             // 
@@ -720,7 +720,7 @@ namespace Calculator
             this.ChkAddPageNumbers.TabIndex = 4;
             this.ChkAddPageNumbers.Text = "Add page numbers";
             this.ChkAddPageNumbers.UseVisualStyleBackColor = true;
-            this.ChkAddPageNumbers.CheckedChanged += new System.EventHandler(this.ChkDrawBorder_CheckedChanged);
+            this.ChkAddPageNumbers.CheckedChanged += new System.EventHandler(this.PreviewSetting_Changed);
             // 
             // ChkDrawBorder
             // 
@@ -733,7 +733,7 @@ namespace Calculator
             this.ChkDrawBorder.TabIndex = 0;
             this.ChkDrawBorder.Text = "Draw border";
             this.ChkDrawBorder.UseVisualStyleBackColor = true;
-            this.ChkDrawBorder.CheckedChanged += new System.EventHandler(this.ChkDrawBorder_CheckedChanged);
+            this.ChkDrawBorder.CheckedChanged += new System.EventHandler(this.PreviewSetting_Changed);
             // 
             // PnlButtons
             // 
@@ -784,9 +784,9 @@ namespace Calculator
             this.PctPreview.TabIndex = 0;
             this.PctPreview.TabStop = false;
             // 
-            // PrdPrintDokument
+            // PrdPrintDocument
             // 
-            this.PrdPrintDokument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.PrdPrintDokument_PrintPage);
+            this.PrdPrintDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.PrdPrintDocument_PrintPage);
             // 
             // FrmPrintPreviewText
             // 
@@ -803,7 +803,7 @@ namespace Calculator
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Print preview";
-            this.SizeChanged += new System.EventHandler(this.FrmPrintPreview_SizeChanged);
+            this.SizeChanged += new System.EventHandler(this.FrmPrintPreviewText_SizeChanged);
             this.PnlTop.ResumeLayout(false);
             this.PnlTop.PerformLayout();
             this.PnlButtons.ResumeLayout(false);

@@ -183,7 +183,7 @@ namespace Calculator.Tests
                 saPages.Add(tPages.Text);
                 Invoke(tPreview, "BtnNextPage_Click", null, null);
                 saPages.Add(tPages.Text);
-                Invoke(tPreview, "BtnLastPage_Click", null, null);
+                Invoke(tPreview, "BtnPreviousPage_Click", null, null);
                 saPages.Add(tPages.Text);
                 tPreview.Close();
             });
@@ -203,7 +203,7 @@ namespace Calculator.Tests
             {
                 Label tPages = Field<Label>(tPreview, "LblPages");
                 saPages.Add(tPages.Text);
-                PrintDocument tDocument = Field<PrintDocument>(tPreview, "PrdPrintDokument");
+                PrintDocument tDocument = Field<PrintDocument>(tPreview, "PrdPrintDocument");
                 tDocument.PrintController = new PreviewPrintController();
                 tDocument.PrintPage += (s, e) => iPrinted++;
                 Invoke(tPreview, "BtnPrint_Click", null, null);
@@ -223,7 +223,7 @@ namespace Calculator.Tests
             {
                 Field<PrintDialog>(tPreview, "PrdPrint").PrinterSettings.DefaultPageSettings.Landscape = true;
                 tPreview.DialogInit(new List<KeyValuePair<string, Color>>(), "", "");
-                Invoke(tPreview, "FrmPrintPreview_SizeChanged", null, EventArgs.Empty);
+                Invoke(tPreview, "FrmPrintPreviewText_SizeChanged", null, EventArgs.Empty);
                 PictureBox tPage = Field<PictureBox>(tPreview, "PctPreview");
                 Assert.That(tPage.Width, Is.GreaterThan(tPage.Height));
             }
