@@ -141,17 +141,10 @@ namespace Calculator
             {
                 // Set paper sizes for landscape and portrait
                 m_bLandscape = PrdPrint.PrinterSettings.DefaultPageSettings.Landscape;
-                if (m_bLandscape)
-                {
-                    // m_dFactor is the short side over the long side in both orientations, as
-                    // FrmPrintPreviewText_SizeChanged and BtnPrinter_Click use it. For example,
-                    // 827 x 1169 paper gives 827/1169 ≈ 0.71.
-                    m_dFactor = (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Width / (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Height;
-                }
-                else
-                {
-                    m_dFactor = (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Width / (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Height;
-                }
+                // m_dFactor is the short side over the long side in both orientations, as
+                // FrmPrintPreviewText_SizeChanged and BtnPrinter_Click use it. For example, 827 x
+                // 1169 paper gives 827/1169 ≈ 0.71.
+                m_dFactor = (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Width / (double)PrdPrint.PrinterSettings.DefaultPageSettings.PaperSize.Height;
 
                 LblPrinter.Text = PrdPrint.PrinterSettings.PrinterName;
             }
