@@ -37,7 +37,7 @@ public class FrmInfo : Form
     private Label LblItalian;
     private LinkLabel LlbArabic;
     private Label LblArabic;
-    private LinkLabel LLbHungarian;
+    private LinkLabel LlbHungarian;
     private Label LblHungarian;
     private LinkLabel LlbTurkish;
     private Label LblTurkish;
@@ -60,8 +60,8 @@ public class FrmInfo : Form
         // Only the font family is replaced. Each child keeps its own size and style, so the bold
         // application title stays bold. Children with an explicit designer font would not pick up
         // the form's Font, so each one is set here.
-        foreach (Control B in PnlBackground.Controls)
-            B.Font = new Font(tFont.Name, B.Font.Size, B.Font.Style);
+        foreach (Control tControl in PnlBackground.Controls)
+            tControl.Font = new Font(tFont.Name, tControl.Font.Size, tControl.Font.Style);
 
         // This runs after InitializeComponent so the translated captions overwrite the designer's
         // English text.
@@ -123,7 +123,7 @@ public class FrmInfo : Form
         Process.Start("mailto:translator.tr@translators.example");
     }
 
-    private void LLbHungarian_DoubleClick(object sender, EventArgs e)
+    private void LlbHungarian_DoubleClick(object sender, EventArgs e)
     {
         Process.Start("mailto:translator.hu@translators.example");
     }
@@ -179,7 +179,7 @@ public class FrmInfo : Form
         LblItalian = new Label();
         LlbArabic = new LinkLabel();
         LblArabic = new Label();
-        LLbHungarian = new LinkLabel();
+        LlbHungarian = new LinkLabel();
         LblHungarian = new Label();
         LlbTurkish = new LinkLabel();
         LblTurkish = new Label();
@@ -217,7 +217,7 @@ public class FrmInfo : Form
         PnlBackground.Controls.Add(LblItalian);
         PnlBackground.Controls.Add(LlbArabic);
         PnlBackground.Controls.Add(LblArabic);
-        PnlBackground.Controls.Add(LLbHungarian);
+        PnlBackground.Controls.Add(LlbHungarian);
         PnlBackground.Controls.Add(LblHungarian);
         PnlBackground.Controls.Add(LlbTurkish);
         PnlBackground.Controls.Add(LblTurkish);
@@ -349,16 +349,16 @@ public class FrmInfo : Form
         LblArabic.Size = new Size(59, 15);
         LblArabic.TabIndex = 59;
         LblArabic.Text = "Arabic by:";
-        LLbHungarian.AutoSize = true;
-        LLbHungarian.ContextMenuStrip = PopInfo;
-        LLbHungarian.Font = new Font("Microsoft Sans Serif", 9F);
-        LLbHungarian.Location = new Point(294, 359);
-        LLbHungarian.Name = "LLbHungarian";
-        LLbHungarian.Size = new Size(181, 15);
-        LLbHungarian.TabIndex = 64;
-        LLbHungarian.TabStop = true;
-        LLbHungarian.Text = "Hungarian Translator (translator.hu@translators.example)";
-        LLbHungarian.DoubleClick += LLbHungarian_DoubleClick;
+        LlbHungarian.AutoSize = true;
+        LlbHungarian.ContextMenuStrip = PopInfo;
+        LlbHungarian.Font = new Font("Microsoft Sans Serif", 9F);
+        LlbHungarian.Location = new Point(294, 359);
+        LlbHungarian.Name = "LlbHungarian";
+        LlbHungarian.Size = new Size(181, 15);
+        LlbHungarian.TabIndex = 64;
+        LlbHungarian.TabStop = true;
+        LlbHungarian.Text = "Hungarian Translator (translator.hu@translators.example)";
+        LlbHungarian.DoubleClick += LlbHungarian_DoubleClick;
         LblHungarian.AutoSize = true;
         LblHungarian.Font = new Font("Microsoft Sans Serif", 9F);
         LblHungarian.Location = new Point(200, 359);
