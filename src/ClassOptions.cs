@@ -572,22 +572,22 @@ namespace Calculator
 		/// </summary>
 		public string CheckCharset(string sCharset)
 		{
-			string s = "";
+			string sRet = "";
 			if(sCharset == "")
 			{
-				return s;
+				return sRet;
 			}
 			try
 			{
 				// GetEncoding throws for an unknown name; the returned encoding is not used.
 				System.Text.Encoding.GetEncoding(sCharset);
-				s = sCharset;
+				sRet = sCharset;
 			}
 			catch(Exception)
 			{
-				s = CALCULATOR_CHARSET_DEF;
+				sRet = CALCULATOR_CHARSET_DEF;
 			}
-			return s;
+			return sRet;
 		}
 	}
 }

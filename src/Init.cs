@@ -99,7 +99,7 @@ namespace Calculator
 		public void SetCharset(string sCharset)
 		{
 			try {
-				Encoding tEncode = Encoding.GetEncoding(sCharset);
+				Encoding.GetEncoding(sCharset);
 				m_sCharSet = sCharset;
 			} catch(Exception) {
 				// Empty means the File default encoding is used on save and load.
@@ -625,11 +625,7 @@ namespace Calculator
 			
 			m_iSearchPos = iPosEntryEnd + sSearchEntryDef.Length;
 			
-			if ( m_bXMLStyle ) {
-				return m_sXMLData.Substring(iPosEntryBegin, iPosEntryEnd-iPosEntryBegin);
-			} else {
-				return m_sXMLData.Substring(iPosEntryBegin, iPosEntryEnd-iPosEntryBegin);
-			}
+			return m_sXMLData.Substring(iPosEntryBegin, iPosEntryEnd-iPosEntryBegin);
 		}
 		
 		//-------------------------------------------------------------------------
